@@ -2,6 +2,7 @@ using System;
 using PUBLIC;
 using System.Windows.Forms;
 using System.Drawing;
+using MAC1200_5K;
 
 namespace TOOLS
 {
