@@ -90,8 +90,8 @@ namespace tests
                 Assert.Same(bmp, ctl.Bmp);
 
                 ctl.showTotalLead();
-                Assert.Equal("V6", cmb.SelectedItem);
-                Assert.True(top(ctl.Bmp, xOf(ctl, 0.6)) > ctl.Bmp.Height / 3);
+                assertR(ctl, ctl.Bmp, xOf(ctl, 0.6), xOf(ctl, 1.4));
+                assertR(ctl, ctl.Bmp, xOf(ctl, 1.0), xOf(ctl, 1.4));
             }
         }
 

@@ -92,7 +92,9 @@ namespace MAC1200_5K
                             sTime = (i / Sample).ToString() + "秒";
 
 
-                            gp.DrawString(sTime, new Font("宋体", 13), new SolidBrush(FgColor), new Point((int)dX, (int)ptY));
+                            using (Font f = new Font("宋体", 13))
+                            using (SolidBrush brush = new SolidBrush(FgColor))
+                                gp.DrawString(sTime, f, brush, new Point((int)dX, (int)ptY));
                         }
                     }
 
@@ -128,6 +130,7 @@ namespace MAC1200_5K
                     Pen myPen = new Pen(FgColor, PenWidth);
                     myPen.DashStyle = DashStyle.Dash;
                     gp.DrawLine(myPen, 0, (int)(ptHeight - BOTTOM_INFO_BAR_HEIGHT) / 2, (int)ptWidth, (int)(ptHeight - BOTTOM_INFO_BAR_HEIGHT) / 2);
+                    myPen.Dispose();
                     foreach (string leadname in m_sShowLeadNames)
                     {
                         try
@@ -216,7 +219,7 @@ namespace MAC1200_5K
         /// <param name="ms"></param>
         public void locationMS(int ms)
         {
-            double mmval = (double)ms / 1000 * (double)this.User_S * VPotPerMM;
+            double mmval = (double)ms / 1000 * (double)this.User_S * HPotPerMM;
             int iscrollV = (int)Math.Round(mmval) - this.panelDraw.Width + (int)this.panelDraw.Width / 2;
 
             if (iscrollV > hScrollBar1.Maximum)
@@ -260,7 +263,9 @@ namespace MAC1200_5K
         /// </summary>
         public void showTotalLead()
         {
-            this.cmbLeadNames.SelectedIndex = this.cmbLeadNames.Items.Count - 1;
+            string[] leadnames = new string[this.cmbLeadNames.Items.Count];
+            this.cmbLeadNames.Items.CopyTo(leadnames, 0);
+            showLeads(leadnames);
         }
         /// <summary>
         /// 横向滚动事件处理过程
