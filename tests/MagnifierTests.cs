@@ -11,7 +11,7 @@ namespace tests
     public class MagnifierTests
     {
         /// <summary>
-        /// 像宿主视图一样驱动放大镜工具，左键抬起时关闭打开的窗口并返回其中的控件
+        /// 像宿主视图一样驱动放大镜工具，左键抬起时取出打开的窗口中的控件并关闭窗口
         /// </summary>
         static ctlRhythmDetails clickThrough(string leadname)
         {
@@ -37,6 +37,7 @@ namespace tests
                     return;
                 timer.Stop();
                 opened = Ecg.find<ctlRhythmDetails>(frm, "ctlRhythmDetails1");
+                frm.Controls.Remove(opened);
                 frm.Close();
             };
             timer.Start();

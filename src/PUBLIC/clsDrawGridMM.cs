@@ -25,6 +25,8 @@ namespace PUBLIC
                 float y = ptY + (float)convertMmtoPtY(i);
                 gp.DrawLine(i % 5 == 0 ? thickPen : thinPen, ptX, y, ptX + ptWidth, y);
             }
+            thinPen.Dispose();
+            thickPen.Dispose();
         }
     }
 }

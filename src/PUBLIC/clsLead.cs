@@ -72,7 +72,8 @@ namespace PUBLIC
                 pts[i].X = (float)convertMmtoPtX(this.mmX + (double)i / this.m_sampleRate * this.User_S);
                 pts[i].Y = (float)convertMmtoPtY(this.mmY - this.m_data[i] * this.VDevScale / 1000 * this.User_MV);
             }
-            gp.DrawLines(new Pen(FgColor, PenWidth), pts);
+            using (Pen myPen = new Pen(FgColor, PenWidth))
+                gp.DrawLines(myPen, pts);
         }
     }
 }

@@ -30,12 +30,14 @@ namespace TOOLS
         {
             if (this.m_ptStart == this.m_ptEnd)
                 return;
-            gp.DrawLine(new Pen(Brushes.Red, 1f), this.m_ptStart, this.m_ptEnd);
+            using (Pen myPen = new Pen(Brushes.Red, 1f))
+                gp.DrawLine(myPen, this.m_ptStart, this.m_ptEnd);
 
             double ms = Math.Abs(this.m_ptEnd.X - this.m_ptStart.X) * 1000 / (this.HPotPerMM * this.User_S);
             double mv = -(this.m_ptEnd.Y - this.m_ptStart.Y) / (this.VPotPerMM * this.User_MV);
             Font f = new Font("宋体", 8f);
             gp.DrawString(Math.Round(ms).ToString() + "ms " + mv.ToString("0.00") + "mV", f, Brushes.Red, this.m_ptEnd.X, this.m_ptEnd.Y);
+            f.Dispose();
         }
         /// <summary>
         /// 鼠标左键按下，开始画线

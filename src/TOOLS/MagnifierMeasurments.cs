@@ -92,6 +92,7 @@ namespace TOOLS
             Point ptCenter = new Point(m_rcBound.X + m_rcBound.Width / 2, m_rcBound.Y + m_rcBound.Height / 2);
             gp.DrawLine(myPen, ptCenter.X - 7, ptCenter.Y, ptCenter.X + 7, ptCenter.Y);
             gp.DrawLine(myPen, ptCenter.X, ptCenter.Y - 7, ptCenter.X, ptCenter.Y + 7);
+            myPen.Dispose();
 
             if (m_leadname == null || m_leadname.Trim().Length <= 0)
                 return;
@@ -100,6 +101,7 @@ namespace TOOLS
             int textX = (int)(m_rcBound.X + m_rcBound.Width);
             int textY = (int)(m_rcBound.Y + m_rcBound.Height );
             gp.DrawString("当前位于导联: " + m_leadname + " " + m_LocationMS.ToString() +"ms ", f, Brushes.Red, textX, textY);
+            f.Dispose();
         }
         /// <summary>
         /// 鼠标左键按下事件处理过程
@@ -160,6 +162,7 @@ namespace TOOLS
                 frmMag.setGridcolor(this.m_color);
                 frmMag.locationWave(m_leadname, m_LocationMS);
                 frmMag.ShowDialog();
+                frmMag.Dispose();
             }
 
         }

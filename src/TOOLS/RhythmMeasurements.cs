@@ -81,6 +81,8 @@ namespace TOOLS
                 int rr = (this.m_rWaves[k] - this.m_rWaves[k - 1]) * 1000 / this.m_sampleRate;
                 gp.DrawString("RR:" + rr.ToString() + "ms " + (60000 / rr).ToString() + "次/分", f, Brushes.Red, x + 2, 2);
             }
+            myPen.Dispose();
+            f.Dispose();
         }
     }
 }
