@@ -78,18 +78,17 @@ namespace MAC1200_5K
             {
                 try
                 {
-                    float ptX = (int)iptX;
-                    float ptY = (int)iptY;
+                    float ptX = iptX;
+                    float ptY = iptY;
 
 
                     for (int i = 0; i < int16Count; i++)
                     {
                         if (i % Sample == 0)
                         {
-                            float mmX = (float)Math.Round(convertMmtoPtX((double)((float)i / (float)Sample * HScale)));
-                            float dX = ptX + mmX;
-                            string sTime = "";
-                            sTime = (i / Sample).ToString() + "秒";
+                            float ptOffsetX = (float)Math.Round(convertMmtoPtX((float)i / Sample * HScale));
+                            float dX = ptX + ptOffsetX;
+                            string sTime = (i / Sample).ToString() + "秒";
 
 
                             using (Font f = new Font("宋体", 13))
@@ -139,7 +138,7 @@ namespace MAC1200_5K
                             if (lead == null)
                                 continue;
 
-                            int iMmY = (int)convertPttoMmY((int)((int)(ptHeight - BOTTOM_INFO_BAR_HEIGHT) / 2));
+                            int iMmY = (int)convertPttoMmY((int)(ptHeight - BOTTOM_INFO_BAR_HEIGHT) / 2);
                             lead.mmX = 0;
                             lead.mmY = iMmY;
                             lead.Draw(ref gp);
@@ -219,8 +218,8 @@ namespace MAC1200_5K
         /// <param name="ms"></param>
         public void locationMS(int ms)
         {
-            double mmval = (double)ms / 1000 * (double)this.User_S * HPotPerMM;
-            int iscrollV = (int)Math.Round(mmval) - this.panelDraw.Width + (int)this.panelDraw.Width / 2;
+            double ptval = (double)ms / 1000 * this.User_S * HPotPerMM;
+            int iscrollV = (int)Math.Round(ptval) - this.panelDraw.Width + this.panelDraw.Width / 2;
 
             if (iscrollV > hScrollBar1.Maximum)
                 iscrollV = hScrollBar1.Maximum;
@@ -422,7 +421,7 @@ namespace MAC1200_5K
             if (firstLead == null)
                 return width;
 
-            return (int)Math.Round((double)(User_S * firstLead.WaveLenS * HPotPerMM));
+            return (int)Math.Round(User_S * firstLead.WaveLenS * HPotPerMM);
 
         }
         /// <summary>
@@ -436,8 +435,7 @@ namespace MAC1200_5K
             {
                 if (!getProcessFlag())
                     return;
-                string[] leadnames = null;
-                leadnames = new string[] { cmbLeadNames.Items[cmbLeadNames.SelectedIndex].ToString() };
+                string[] leadnames = new string[] { cmbLeadNames.Items[cmbLeadNames.SelectedIndex].ToString() };
                 showLeads(leadnames);
             }
             catch (Exception ex)
