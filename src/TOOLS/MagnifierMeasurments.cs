@@ -71,8 +71,7 @@ namespace TOOLS
             {
                 ptCenter.X = ptCenter.X + hscrollValue;
             }
-            int mmPos = ptCenter.X;
-            double pos = (double)mmPos * 1000 / ((double)this.HPotPerMM * (double)this.User_S);
+            double pos = (double)ptCenter.X * 1000 / (this.HPotPerMM * this.User_S);
             this.m_LocationMS = (int)Math.Round(pos);
 
             this.m_panelDrawSize = panelDrawSize;
@@ -97,9 +96,8 @@ namespace TOOLS
             if (m_leadname == null || m_leadname.Trim().Length <= 0)
                 return;
             Font f = new Font("宋体", 8f);
-            int h = (int)gp.MeasureString("高度", f).Height;
-            int textX = (int)(m_rcBound.X + m_rcBound.Width);
-            int textY = (int)(m_rcBound.Y + m_rcBound.Height );
+            int textX = m_rcBound.X + m_rcBound.Width;
+            int textY = m_rcBound.Y + m_rcBound.Height;
             gp.DrawString("当前位于导联: " + m_leadname + " " + m_LocationMS.ToString() +"ms ", f, Brushes.Red, textX, textY);
             f.Dispose();
         }
@@ -118,8 +116,8 @@ namespace TOOLS
                 int x = e.X - cursor_W;
                 int y = e.Y - cursor_H;
 
-                this.m_rcBound.X = (int)x;
-                this.m_rcBound.Y = (int)y;
+                this.m_rcBound.X = x;
+                this.m_rcBound.Y = y;
 
             }
             else if (e.Button == MouseButtons.Right)
@@ -142,8 +140,8 @@ namespace TOOLS
                 int x = e.X - cursor_W;
                 int y = e.Y - cursor_H;
 
-                this.m_rcBound.X = (int)x;
-                this.m_rcBound.Y = (int)y;
+                this.m_rcBound.X = x;
+                this.m_rcBound.Y = y;
 
             }
         }
