@@ -42,7 +42,7 @@ namespace MAC1200_5K
         public class clsNormalLayout : clsDrawLayout
         {
 
-            private const int BOTTOM_INFO_BAR_HEIGHT = 20;
+            public const int BOTTOM_INFO_BAR_HEIGHT = 20;
             private string[] m_sShowLeadNames = null;
 
             public string[] ShowLeadNames
@@ -181,7 +181,7 @@ namespace MAC1200_5K
             {
                 this.m_tools.setPotsPerMM(this.HPotPerMM, this.VPotPerMM);
                 this.m_tools.setScale(this.User_S, this.User_MV, 1, EcgParse.ReservParam1);
-                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
 
                 this.m_tools.mouseDown(e);
                 refreshBitmap();
@@ -248,7 +248,7 @@ namespace MAC1200_5K
                 this.m_tools.GP = Graphics.FromHwnd(this.PanelDraw.Handle);
                 this.m_tools.setPotsPerMM(this.HPotPerMM, this.VPotPerMM);
                 this.m_tools.setScale(this.User_S, this.User_MV, 1, EcgParse.ReservParam1);
-                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
                 this.m_tools.setEcg(this.EcgParse);
                 clsLead lead = (clsLead)this.DrawLayout.getDraw(leadname);
                 this.m_tools.setCurrentWave(lead);
@@ -274,7 +274,7 @@ namespace MAC1200_5K
             base.EventHScroll();
             if (this.m_tools != null)
             {
-                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
             }
         }
         /// <summary>
@@ -289,7 +289,7 @@ namespace MAC1200_5K
                     this.m_tools.GP = Graphics.FromHwnd(this.PanelDraw.Handle);
                     this.m_tools.setPotsPerMM(this.HPotPerMM, this.VPotPerMM);
                     this.m_tools.setScale(this.User_S, this.User_MV, 1, EcgParse.ReservParam1);
-                    this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                    this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
                     this.m_tools.setEcg(this.EcgParse);
                 }
 
@@ -462,7 +462,7 @@ namespace MAC1200_5K
                 this.m_tools.GP = Graphics.FromHwnd(this.PanelDraw.Handle);
                 this.m_tools.setPotsPerMM(this.HPotPerMM, this.VPotPerMM);
                 this.m_tools.setScale(this.User_S, this.User_MV, 1, EcgParse.ReservParam1);
-                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
                 this.m_tools.setEcg(this.EcgParse);
             }
         }
@@ -484,7 +484,7 @@ namespace MAC1200_5K
                 this.m_tools.GP = Graphics.FromHwnd(this.PanelDraw.Handle);
                 this.m_tools.setPotsPerMM(this.HPotPerMM, this.VPotPerMM);
                 this.m_tools.setScale(this.User_S, this.User_MV, 1, EcgParse.ReservParam1);
-                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - 20), this.hScrollBar1.Value, this.vScrollBar1.Value);
+                this.m_tools.setParams(new Size(this.panelDraw.Width, this.panelDraw.Height - clsNormalLayout.BOTTOM_INFO_BAR_HEIGHT), this.hScrollBar1.Value, this.vScrollBar1.Value);
                 this.m_tools.setEcg(this.EcgParse);
                 clsLead lead = (clsLead)this.DrawLayout.getDraw(this.cmbLeadNames.Items[this.cmbLeadNames.SelectedIndex].ToString());
                 this.m_tools.setCurrentWave(lead);
