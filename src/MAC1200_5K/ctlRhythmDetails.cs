@@ -74,7 +74,7 @@ namespace MAC1200_5K
                     m_bkGrid.setScale(user_s, user_mv, hdevscale, vdevscale);
                 }
             }
-            void DrawBottomInfoBar(int iptX, int iptY, double HPotPerMM, float HScale, int Sample, int int16Count, int S, ref Graphics gp)
+            void DrawBottomInfoBar(int iptX, int iptY, double HPotPerMM, float HScale, int SampleRate, int int16Count, int S, ref Graphics gp)
             {
                 try
                 {
@@ -84,11 +84,11 @@ namespace MAC1200_5K
 
                     for (int i = 0; i < int16Count; i++)
                     {
-                        if (i % Sample == 0)
+                        if (i % SampleRate == 0)
                         {
-                            float ptOffsetX = (float)Math.Round(convertMmtoPtX((float)i / Sample * HScale));
+                            float ptOffsetX = (float)Math.Round(convertMmtoPtX((float)i / SampleRate * HScale));
                             float dX = ptX + ptOffsetX;
-                            string sTime = (i / Sample).ToString() + "秒";
+                            string sTime = (i / SampleRate).ToString() + "秒";
 
 
                             using (Font f = new Font("宋体", 13))
