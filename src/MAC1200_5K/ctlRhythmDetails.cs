@@ -78,22 +78,18 @@ namespace MAC1200_5K
             {
                 try
                 {
-                    float ptX = iptX;
-                    float ptY = iptY;
-
-
                     for (int i = 0; i < int16Count; i++)
                     {
                         if (i % SampleRate == 0)
                         {
                             float ptOffsetX = (float)Math.Round(convertMmtoPtX((float)i / SampleRate * HScale));
-                            float dX = ptX + ptOffsetX;
+                            float dX = iptX + ptOffsetX;
                             string sTime = (i / SampleRate).ToString() + "秒";
 
 
                             using (Font f = new Font("宋体", 13))
                             using (SolidBrush brush = new SolidBrush(FgColor))
-                                gp.DrawString(sTime, f, brush, new Point((int)dX, (int)ptY));
+                                gp.DrawString(sTime, f, brush, new Point((int)dX, iptY));
                         }
                     }
 
