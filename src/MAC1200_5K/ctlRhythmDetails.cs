@@ -74,7 +74,7 @@ namespace MAC1200_5K
                     m_bkGrid.setScale(user_s, user_mv, hdevscale, vdevscale);
                 }
             }
-            void DrawBottomInfoBar(int iptX, int iptY, double HPotPerMM, float HScale, int SampleRate, int int16Count, int S, ref Graphics gp)
+            void DrawBottomInfoBar(int iptX, int iptY, double HPotPerMM, float HScale, int SampleRate, int int16Count, int WaveLenS, ref Graphics gp)
             {
                 try
                 {
@@ -117,10 +117,10 @@ namespace MAC1200_5K
                     }
 
                     //draw leads
-                    clsLead lead1 = (clsLead)getFirstDraw(IDraw.DrawType.Lead);
-                    if (lead1 == null)
+                    clsLead firstLead = (clsLead)getFirstDraw(IDraw.DrawType.Lead);
+                    if (firstLead == null)
                         return;
-                    DrawBottomInfoBar(0, (int)ptHeight - BOTTOM_INFO_BAR_HEIGHT, this.HPotPerMM, (float)this.User_S, lead1.SampleRate, lead1.Int16Count, lead1.WaveLenS, ref gp);
+                    DrawBottomInfoBar(0, (int)ptHeight - BOTTOM_INFO_BAR_HEIGHT, this.HPotPerMM, (float)this.User_S, firstLead.SampleRate, firstLead.Int16Count, firstLead.WaveLenS, ref gp);
 
                     Pen myPen = new Pen(FgColor, PenWidth);
                     myPen.DashStyle = DashStyle.Dash;
