@@ -301,7 +301,7 @@ namespace MAC1200_5K
         /// <summary>
         /// 设置导联显示
         /// </summary>
-        /// <param name="leadname">导联名称数组</param>
+        /// <param name="leadnames">导联名称数组</param>
         void showLeads(string[] leadnames)
         {
             if (leadnames == null || leadnames.Length <= 0)
@@ -315,7 +315,7 @@ namespace MAC1200_5K
         /// <summary>
         /// 设置XML格式压缩心电图文档对象
         /// </summary>
-        /// <param name="objXmlDoc">XML格式压缩心电图文档对象</param>
+        /// <param name="objecg">XML格式压缩心电图文档对象</param>
         public override void setEcg(IParse objecg)
         {
             base.setEcg(objecg);
