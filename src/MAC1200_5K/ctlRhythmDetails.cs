@@ -94,7 +94,7 @@ namespace MAC1200_5K
                     }
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
@@ -139,12 +139,12 @@ namespace MAC1200_5K
                             lead.mmY = iMmY;
                             lead.Draw(ref gp);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
@@ -294,7 +294,7 @@ namespace MAC1200_5K
                 remakeBitmap();
                 base.resized();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -357,7 +357,7 @@ namespace MAC1200_5K
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -434,7 +434,7 @@ namespace MAC1200_5K
                 string[] leadnames = new string[] { cmbLeadNames.Items[cmbLeadNames.SelectedIndex].ToString() };
                 showLeads(leadnames);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }

@@ -172,7 +172,7 @@ namespace TOOLS
                 this.m_leadname = drawname;
                 this.m_ptDrawClient = ptDrawClient;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
